@@ -19,7 +19,8 @@ public class JobTests {
         Assert.Equal("You are only allowed to upload files with one of the following extensions: pdf,doc,docx,xls,xlsx,ppt,pptx,vdx,vsd and vsdx.", refused.ErrorMessage);
         Assert.Equal(SPEventReceiverStatus.CancelWithError, refused.Status);
         Assert.True(refused.Cancel);
-        Assert.False(Upload("minutes.docx", true).Cancel);
+        Assert.False(Upload("Report.PDF", true).Cancel);
+        Assert.True(Upload("scan.xpdf", true).Cancel);
         Assert.False(Upload("Archive", false).Cancel);
     }
 }

@@ -19,13 +19,13 @@ namespace torvaLor.EventReceiver1
         {
             base.ItemAdding(properties);
 
-            // Matching is case-sensitive and checks only the trailing letters, so "report.PDF" is
-            // refused. Items with no vti_filesize, such as folders, are never cancelled.
-            if (!(properties.AfterUrl.EndsWith("pdf") || properties.AfterUrl.EndsWith("doc") ||
-                properties.AfterUrl.EndsWith("docx") || properties.AfterUrl.EndsWith("xls") ||
-                properties.AfterUrl.EndsWith("xlsx") || properties.AfterUrl.EndsWith("ppt") ||
-                properties.AfterUrl.EndsWith("pptx") || properties.AfterUrl.EndsWith("vdx") ||
-                properties.AfterUrl.EndsWith("vsd") || properties.AfterUrl.EndsWith("vsdx")) &&
+            // Matching takes the extension with its dot and ignores case, so "report.PDF" is
+            // let through. Items with no vti_filesize, such as folders, are never cancelled.
+            if (!(properties.AfterUrl.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) || properties.AfterUrl.EndsWith(".doc", StringComparison.OrdinalIgnoreCase) ||
+                properties.AfterUrl.EndsWith(".docx", StringComparison.OrdinalIgnoreCase) || properties.AfterUrl.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ||
+                properties.AfterUrl.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) || properties.AfterUrl.EndsWith(".ppt", StringComparison.OrdinalIgnoreCase) ||
+                properties.AfterUrl.EndsWith(".pptx", StringComparison.OrdinalIgnoreCase) || properties.AfterUrl.EndsWith(".vdx", StringComparison.OrdinalIgnoreCase) ||
+                properties.AfterUrl.EndsWith(".vsd", StringComparison.OrdinalIgnoreCase) || properties.AfterUrl.EndsWith(".vsdx", StringComparison.OrdinalIgnoreCase)) &&
                 properties.AfterProperties["vti_filesize"] != null)
             {
                 properties.ErrorMessage = "You are only allowed to upload files with one of the following extensions: pdf,doc,docx,xls,xlsx,ppt,pptx,vdx,vsd and vsdx.";
