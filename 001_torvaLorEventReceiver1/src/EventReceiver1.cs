@@ -21,11 +21,11 @@ namespace torvaLor.EventReceiver1
 
             // Matching takes the extension with its dot and ignores case, so "report.PDF" is
             // let through. Items with no vti_filesize, such as folders, are never cancelled.
-            if (!(properties.AfterUrl.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) || properties.AfterUrl.EndsWith(".doc", StringComparison.OrdinalIgnoreCase) ||
-                properties.AfterUrl.EndsWith(".docx", StringComparison.OrdinalIgnoreCase) || properties.AfterUrl.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ||
-                properties.AfterUrl.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) || properties.AfterUrl.EndsWith(".ppt", StringComparison.OrdinalIgnoreCase) ||
-                properties.AfterUrl.EndsWith(".pptx", StringComparison.OrdinalIgnoreCase) || properties.AfterUrl.EndsWith(".vdx", StringComparison.OrdinalIgnoreCase) ||
-                properties.AfterUrl.EndsWith(".vsd", StringComparison.OrdinalIgnoreCase) || properties.AfterUrl.EndsWith(".vsdx", StringComparison.OrdinalIgnoreCase)) &&
+            if (!(properties.AfterUrl.ToLowerInvariant().EndsWith(".pdf") || properties.AfterUrl.ToLowerInvariant().EndsWith(".doc") ||
+                properties.AfterUrl.ToLowerInvariant().EndsWith(".docx") || properties.AfterUrl.ToLowerInvariant().EndsWith(".xls") ||
+                properties.AfterUrl.ToLowerInvariant().EndsWith(".xlsx") || properties.AfterUrl.ToLowerInvariant().EndsWith(".ppt") ||
+                properties.AfterUrl.ToLowerInvariant().EndsWith(".pptx") || properties.AfterUrl.ToLowerInvariant().EndsWith(".vdx") ||
+                properties.AfterUrl.ToLowerInvariant().EndsWith(".vsd") || properties.AfterUrl.ToLowerInvariant().EndsWith(".vsdx")) &&
                 properties.AfterProperties["vti_filesize"] != null)
             {
                 properties.ErrorMessage = "You are only allowed to upload files with one of the following extensions: pdf,doc,docx,xls,xlsx,ppt,pptx,vdx,vsd and vsdx.";
