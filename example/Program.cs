@@ -1,13 +1,17 @@
 using System;
 using System.IO;
+using System.Workflow.Runtime;
 using Microsoft.SharePoint;
+using Microsoft.SharePoint.Workflow;
+using rwf_SetDocumentTitleToFilename;
 using torvaLor.EventReceiver1;
 
-/// <summary>
-/// Does SharePoint's part of an upload to the library "Shared Documents" for each path given.
-/// </summary>
+// SharePoint's part: uploads each path to "Shared Documents" and starts the workflow on it.
 public static class Program {
     public static void Main(string[] args) {
+        SPWeb web = new SPWeb();
+        SPList library = new SPList();
+        web.Lists.Add(library);
         foreach (string path in args) {
             string name = Path.GetFileName(path.TrimEnd('/'));
             SPItemEventProperties properties = new SPItemEventProperties();
@@ -18,9 +22,13 @@ public static class Program {
             new EventReceiver1().ItemAdding(properties);
             if (properties.Cancel) {
                 Console.WriteLine(name + ": refused: " + properties.ErrorMessage);
-            } else {
-                Console.WriteLine(name + ": added");
+                continue;
             }
+            SPListItem item = new SPListItem { ID = library.Items.Count + 1, ["FileLeafRef"] = name };
+            library.Items.Add(item);
+            SPWorkflowActivationProperties activation = new SPWorkflowActivationProperties { Web = web, List = library, Item = item };
+            new WorkflowRuntime().RunWorkflow(new rwf_SetDocumentTitleToFilenameFT(), "OnWorkflowActivated", activation);
+            Console.WriteLine(name + ": added, Title = " + item["Title"]);
         }
     }
 }

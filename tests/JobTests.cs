@@ -1,4 +1,7 @@
+using System.Workflow.Runtime;
 using Microsoft.SharePoint;
+using Microsoft.SharePoint.Workflow;
+using rwf_SetDocumentTitleToFilename;
 using torvaLor.EventReceiver1;
 using Xunit;
 
@@ -22,5 +25,20 @@ public class JobTests {
         Assert.False(Upload("Report.PDF", true).Cancel);
         Assert.True(Upload("scan.xpdf", true).Cancel);
         Assert.False(Upload("Archive", false).Cancel);
+    }
+
+    [Fact]
+    public void TitleWorkflowSetsTheTitleOfItsItemOnly() {
+        SPWeb web = new SPWeb();
+        SPList library = new SPList();
+        web.Lists.Add(library);
+        SPListItem first = new SPListItem { ID = 1, ["FileLeafRef"] = "minutes.doc" };
+        SPListItem second = new SPListItem { ID = 2, ["FileLeafRef"] = "Budget 2026.xlsx" };
+        library.Items.Add(first);
+        library.Items.Add(second);
+        SPWorkflowActivationProperties activation = new SPWorkflowActivationProperties { Web = web, List = library, Item = second };
+        new WorkflowRuntime().RunWorkflow(new rwf_SetDocumentTitleToFilenameFT(), "OnWorkflowActivated", activation);
+        Assert.Equal("Budget 2026.xlsx", second["Title"]);
+        Assert.Null(first["Title"]);
     }
 }
