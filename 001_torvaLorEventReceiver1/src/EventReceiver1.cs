@@ -21,11 +21,12 @@ namespace torvaLor.EventReceiver1
 
             // Matching takes the extension with its dot and ignores case, so "report.PDF" is
             // let through. Items with no vti_filesize, such as folders, are never cancelled.
-            if (!(properties.AfterUrl.ToLowerInvariant().EndsWith(".pdf") || properties.AfterUrl.ToLowerInvariant().EndsWith(".doc") ||
-                properties.AfterUrl.ToLowerInvariant().EndsWith(".docx") || properties.AfterUrl.ToLowerInvariant().EndsWith(".xls") ||
-                properties.AfterUrl.ToLowerInvariant().EndsWith(".xlsx") || properties.AfterUrl.ToLowerInvariant().EndsWith(".ppt") ||
-                properties.AfterUrl.ToLowerInvariant().EndsWith(".pptx") || properties.AfterUrl.ToLowerInvariant().EndsWith(".vdx") ||
-                properties.AfterUrl.ToLowerInvariant().EndsWith(".vsd") || properties.AfterUrl.ToLowerInvariant().EndsWith(".vsdx")) &&
+            string url = properties.AfterUrl.ToLowerInvariant();
+            if (!(url.EndsWith(".pdf") || url.EndsWith(".doc") ||
+                url.EndsWith(".docx") || url.EndsWith(".xls") ||
+                url.EndsWith(".xlsx") || url.EndsWith(".ppt") ||
+                url.EndsWith(".pptx") || url.EndsWith(".vdx") ||
+                url.EndsWith(".vsd") || url.EndsWith(".vsdx")) &&
                 properties.AfterProperties["vti_filesize"] != null)
             {
                 properties.ErrorMessage = "You are only allowed to upload files with one of the following extensions: pdf,doc,docx,xls,xlsx,ppt,pptx,vdx,vsd and vsdx.";
